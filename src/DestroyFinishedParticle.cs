@@ -24,7 +24,7 @@ public class DestroyFinishedParticle : MonoBehaviour
         Destroy(this.gameObject);
     }
 
-    void onBecameInvisible() {
+    void OnBecameInvisible() {
         Destroy(this.gameObject); 
     }
 }

@@ -88,14 +88,13 @@ public class LevelManager : MonoBehaviour
 
     private void activateLevel(int levelToActivate)
     {
-        currentQuestion.Clear();
-        // Ids double as indices into levelUnlockStatus, so they must run from 0 to levels.Count -
-        // 1. Questions are cleared even when an id is rejected.
+        // Ids double as indices into levelUnlockStatus, so they must run from 0 to levels.Count - 1.
         if (levelToActivate < 0 || levelToActivate >= levels.Count)
         {
             Debug.Log("Level Not Found");
             return;
         }
+        currentQuestion.Clear();
         // On first load currentLevel is -1 and no level is showing yet.
         if(currentLevel != -1 && levels.ContainsKey(currentLevel))
             levels[currentLevel].gameObject.SetActive(false);

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Obstacle : MonoBehaviour
+{
+    public int damageToGive;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class QuestionManager : MonoBehaviour
+{
+    public QuestionTemplate[] questions;
+}

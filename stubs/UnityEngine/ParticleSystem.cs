@@ -1,0 +1,11 @@
+// Stand-in for the Unity engine: ParticleSystem; it only knows whether it plays, with no rendering.
+namespace UnityEngine;
+
+public class ParticleSystem : Component
+{
+    public bool isPlaying { get; private set; }
+
+    public void Play() => isPlaying = true;
+
+    public void Stop() => isPlaying = false;
+}

@@ -12,7 +12,7 @@ public class EnemyPatrol : MonoBehaviour
     public LayerMask whatIsGround;
 
     private bool hittingWall;
-    private bool notAtGround;
+    private bool notAtEdge;
 
     public Transform edgeCheck;
 
@@ -27,10 +27,10 @@ public class EnemyPatrol : MonoBehaviour
     {
         // Both probes use wallCheckRadius; edgeCheck finding no ground means a ledge ahead.
         hittingWall = Physics2D.OverlapCircle(wallCheck.position, wallCheckRadius, whatIsWall);
-        notAtGround = Physics2D.OverlapCircle(edgeCheck.position, wallCheckRadius, whatIsGround);
+        notAtEdge = Physics2D.OverlapCircle(edgeCheck.position, wallCheckRadius, whatIsGround);
 
         // Turning happens before moving, so the new direction applies this same frame.
-        if (hittingWall || !notAtGround)
+        if (hittingWall || !notAtEdge)
         {
             moveRight = !moveRight;
         }
